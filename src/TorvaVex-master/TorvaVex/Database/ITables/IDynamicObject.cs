@@ -1,0 +1,21 @@
+using System;
+
+using SQLite;
+
+
+namespace TorvaVex.Database.ITables
+{
+    [Table("IDynamicObject")]
+    public class IDynamicObject
+    {
+        [PrimaryKey, AutoIncrement, Column("ID")]
+        public int ID { get; set; }
+
+        public Guid DynamicObjectID { get; set; }
+
+        public Guid DynamicObjectTemplateID { get; set; }
+
+        [MaxLength(70)]
+        public string Name { get; set; }
+    }
+}
