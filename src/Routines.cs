@@ -3,7 +3,7 @@ using Android.Net;
 using System;
 using System.Collections.Generic;
 
-namespace TorvaVex
+namespace TorvaVex.Helpers
 {
     public static class Routines
     {
@@ -92,7 +92,7 @@ namespace TorvaVex
             Java.Lang.Runtime runtime = Java.Lang.Runtime.GetRuntime();
             try
             {
-                Java.Lang.Process ipProcess = runtime.Exec("/system/bin/ping -c 1 203.0.113.10");
+                Java.Lang.Process ipProcess = runtime.Exec("/system/bin/ping -c 1 " + Globals.PingAddress);
                 int exitValue = ipProcess.WaitFor();
                 return (exitValue == 0);
             }

@@ -4,6 +4,7 @@ using System.ServiceModel;
 using INControl.Service.Models;
 using TorvaVex.Database;
 using TorvaVex.Database.LTables;
+using ITables = TorvaVex.Database.ITables;
 
 namespace TorvaVex.Proxy
 {
@@ -325,7 +326,7 @@ namespace TorvaVex.Proxy
                     using (var client = new INControlWCFClient(Globals.CreateBasicHttpsBinding(), Globals.Endpoint))
                     {
                         success = client.UploadMobileSheet(Globals.GetVersionInfo(),
-                            Globals.SavedUser.UserID,
+                            Database.Routines.SavedUser.UserID,
                             mobileSheet.MobileSheetID,
                             mobileSheet.IMobileSheetTemplateID,
                             mobileSheet.CreatedDateTime,
@@ -398,7 +399,7 @@ namespace TorvaVex.Proxy
             {
                 using (var client = new INControlWCFClient(Globals.CreateBasicHttpsBinding(), Globals.Endpoint))
                 {
-                    var user = client.GetUser(Globals.SavedUser.UserID);
+                    var user = client.GetUser(Database.Routines.SavedUser.UserID);
                     if (user != null)
                     {
                         // save user

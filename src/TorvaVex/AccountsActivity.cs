@@ -50,7 +50,7 @@ namespace TorvaVex
             {
                 View tile = Inflaters.ListItem2(LayoutInflater, item.ID, item.Name, item.Code);
 
-                LinearLayout LayoutMain = tile.FindViewById<LinearLayout>(Resource.Id.LayoutMain);
+                LinearLayout LayoutMain = tile.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
                 LayoutMain.Click += ListItem_LayoutMain_Click;
 
                 linearLayoutAccountsList.AddView(tile);

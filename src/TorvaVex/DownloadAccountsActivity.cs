@@ -52,7 +52,7 @@ namespace TorvaVex
 
         private void BwDownloadAccounts_DoWork(object sender, DoWorkEventArgs e)
         {
-            Proxy.Routines.GetAccounts(null, Globals.SavedUser.UsePublicDroidAccounts);
+            Proxy.Routines.GetAccounts(null, Database.Routines.SavedUser.UsePublicDroidAccounts);
         }
 
         private void ButtonDownloadAccountsNow_Click(object sender, EventArgs e)

@@ -155,6 +155,7 @@ public class INControlWCFClient : System.ServiceModel.ClientBase<IINControlWCF>,
     public INControlWCFClient() {
     }
     
+#if NETFRAMEWORK
     public INControlWCFClient(string endpointConfigurationName) : 
             base(endpointConfigurationName) {
     }
@@ -167,6 +168,7 @@ public class INControlWCFClient : System.ServiceModel.ClientBase<IINControlWCF>,
             base(endpointConfigurationName, remoteAddress) {
     }
     
+#endif
     public INControlWCFClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
             base(binding, remoteAddress) {
     }

@@ -200,7 +200,7 @@ namespace TorvaVex
             {
                 View tile = Inflaters.ListItem2(LayoutInflater, item.ID, item.Name, "...");
 
-                LinearLayout LayoutMain = tile.FindViewById<LinearLayout>(Resource.Id.LayoutMain);
+                LinearLayout LayoutMain = tile.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
                 LayoutMain.Tag = item.ID;
                 LayoutMain.Click += LayoutMain_Click;
 
@@ -262,7 +262,7 @@ namespace TorvaVex
                         tile = Inflaters.FieldTile(LayoutInflater, item.ID, i++ + ". " + item.Name, "...", item.IsRequired, false);
                     }
 
-                    LinearLayout LayoutMain = tile.FindViewById<LinearLayout>(Resource.Id.LayoutMain);
+                    LinearLayout LayoutMain = tile.FindViewById<LinearLayout>(Resource.Id.fieldTileLayout);
                     LayoutMain.Tag = item.ID;
 
                     if (item.ValueType == "Text")

@@ -10,7 +10,7 @@ using System.ComponentModel;
 using Xamarin.Essentials;
 using TorvaVex.Database.LTables;
 using Android.Net;
-using static TorvaVex.Database.ITables;
+using TorvaVex.Database.ITables;
 
 namespace TorvaVex
 {
@@ -46,7 +46,7 @@ namespace TorvaVex
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.ActivityMobileRequest);
 
-            this.BaseInit(Resource.Drawable.yellow_rounded, "Request");
+            this.BaseInit(null, "Request");
 
             buttonAcknowledgeNow = FindViewById<Button>(Resource.Id.buttonAcknowledgeNow);
             buttonReject = FindViewById<Button>(Resource.Id.buttonReject);
@@ -81,7 +81,7 @@ namespace TorvaVex
             foreach (IMobileRequestSchedule s in schedules)
             {
                 View ld = Inflaters.ListItem3(this.LayoutInflater, s.ID, s.ScheduleTitle + " (" + s.ScheduleTypeName + ")", s.DateRangeText, s.LocationAddressAlt);
-                LinearLayout layoutMain = ld.FindViewById<LinearLayout>(Resource.Id.layoutMain);
+                LinearLayout layoutMain = ld.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
                 layoutMain.Click += LayoutMain_Click;
                 linearLayoutRequestSchedules.AddView(ld);
             }

@@ -3,6 +3,7 @@ using Android.OS;
 using Android.App;
 using Android.Widget;
 using TorvaVex.Database;
+using ITables = TorvaVex.Database.ITables;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Views;
@@ -19,7 +20,7 @@ namespace TorvaVex
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.ActivityMobileRequests);
 
-            this.BaseInit(Resource.Drawable.yellow_rounded, "Requests");
+            this.BaseInit(null, "Requests");
 
             linearLayout_MobileRequests = FindViewById<LinearLayout>(Resource.Id.linearLayout_MobileRequests);
 
@@ -44,7 +45,7 @@ namespace TorvaVex
             foreach (ITables.IMobileRequest q in query)
             {
                 View ld = Inflaters.ListItem3(this.LayoutInflater, q.ID, q.MobileSheetTemplateName + " - " + q.RequestPriorityString, q.AccountName, q.DateCreated.ToString("dd MMM yyyy HH:mm"));
-                LinearLayout layoutMain = ld.FindViewById<LinearLayout>(Resource.Id.layoutMain);
+                LinearLayout layoutMain = ld.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
                 layoutMain.Click += LayoutMain_Click;
                 linearLayout_MobileRequests.AddView(ld);
             }

@@ -9,7 +9,7 @@ using Android.Widget;
 using TorvaVex.Database;
 using TorvaVex.Database.LTables;
 using Java.Lang;
-using static TorvaVex.Database.ITables;
+using TorvaVex.Database.ITables;
 
 namespace TorvaVex
 {
@@ -39,7 +39,7 @@ namespace TorvaVex
             this.templateName = this.Intent.GetStringExtra("TemplateName");
             this.tabName = this.Intent.GetStringExtra("TabName");
 
-            this.BaseInit(Resource.Drawable.yellow_rounded, this.mobileSheet.DisplayName + "|" + tabName + "|Row");
+            this.BaseInit(Resource.Menu.menu_row, this.mobileSheet.DisplayName + "|" + tabName + "|Row");
 
             this.textView_mobilesheet_AccountName = FindViewById<TextView>(Resource.Id.textView_mobilesheet_AccountName);
             this.textView_mobilesheet_MobileSheetTemplateName = FindViewById<TextView>(Resource.Id.textView_mobilesheet_MobileSheetTemplateName);
@@ -123,7 +123,7 @@ namespace TorvaVex
                     ld = Inflaters.FieldTile(this.LayoutInflater, c.ID, (counter++).ToString() + ". " + c.Name, "...", c.IsRequired, false);
                 }
 
-                LinearLayout layoutMain = ld.FindViewById<LinearLayout>(Resource.Id.layoutMain);
+                LinearLayout layoutMain = ld.FindViewById<LinearLayout>(Resource.Id.fieldTileLayout);
                 layoutMain.Tag = c.ID;
 
                 if (c.ValueType == "Text")

@@ -10,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using Android.Widget;
 using AlertDialog = Android.App.AlertDialog;
-using CT = TorvaVex.Code.Code;
 using TorvaVex.Code;
 using Activity = Android.App.Activity;
 
@@ -70,7 +69,7 @@ namespace TorvaVex
 
         View v = Inflaters.ListItem2(LayoutInflater, iMobileSheetTemplate.ID, iMobileSheetTemplate.Name, count.ToString() + " Items");
 
-        LinearLayout linearLayout = v.FindViewById<LinearLayout>(Resource.Id.LayoutMain);
+        LinearLayout linearLayout = v.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
         linearLayout.Click += ListItem_LayoutMain_Click;
 
         linearLayout_account_TemplateList.AddView(v);

@@ -9,7 +9,6 @@ using TorvaVex.Database.LTables;
 using System;
 using System.Collections.Generic;
 using Android.Widget;
-using CT = TorvaVex.Code.Code;
 
 namespace TorvaVex
 {
@@ -62,7 +61,7 @@ namespace TorvaVex
 
     private void Button_accounttemplate_New_Click(object sender, EventArgs e)
     {
-      int mobilesheetID = Database.Routines.CreateMobileSheet(account.AccountID, template.MobileSheetTemplateID);
+      int mobilesheetID = Database.Routines.CreateMobileSheet(account.AccountID, template.MobileSheetTemplateID, null);
 
       Intent I = new Intent(this, typeof(MobileSheetActivity));
       I.PutExtra("MobileSheetID", mobilesheetID);
@@ -85,7 +84,7 @@ namespace TorvaVex
       {
         View v = Inflaters.SheetTile(LayoutInflater, lMobileSheet.ID, lMobileSheet.DisplayName, lMobileSheet.AccountName, lMobileSheet.Valid, lMobileSheet.Uploading, lMobileSheet.CreatedDateTime, lMobileSheet.UploadedDateTime);
 
-        LinearLayout linearLayout = v.FindViewById<LinearLayout>(Resource.Id.LayoutMain);
+        LinearLayout linearLayout = v.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
         if (lMobileSheet.Uploading)
           linearLayout.Click += ListItemUploading_LayoutMain_Click;
         else

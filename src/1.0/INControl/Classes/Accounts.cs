@@ -9,9 +9,8 @@ using Android.Views;
 using Android.Widget;
 using SQLite;
 using TorvaVex.Database.ITables;
-using TorvaVex.Database.OBJTables;
 
-using static TorvaVex.Shared.Globals;
+using static TorvaVex.Globals;
 
 namespace TorvaVex.Database
 {
@@ -273,6 +272,11 @@ namespace TorvaVex.Database
 
         public static void ResetUploadingSheets()
         {
+            if (!initialized)
+            {
+                initialized = InitializeDatabase();
+            }
+
             using (var conn = new SQLiteConnection(DBPath))
             {
                 foreach (var item in conn.Table<LTables.LMobileSheet>().Where(o => o.Uploading))
@@ -285,6 +289,11 @@ namespace TorvaVex.Database
 
         public static void DeleteMobileRequests()
         {
+            if (!initialized)
+            {
+                initialized = InitializeDatabase();
+            }
+
             using (var conn = new SQLiteConnection(DBPath))
             {
                 conn.DeleteAll<IMobileRequest>();

@@ -14,6 +14,12 @@ namespace TorvaVex.Database
     {
         #region Local SQLite
 
+        private static IEnumerable<T> Select<T>(SQLiteConnection pConn, Func<T, bool> predicate) where T : new()
+        {
+            // filtered after reading: the predicates call methods that SQL has no translation for
+            return pConn.Table<T>().ToList().Where(predicate);
+        }
+
         #region MobileSheetCustomFieldLookup
 
         public static List<IMobileSheetCustomFieldLookup> Get_IMobileSheetCustomFieldLookup_ByMobileSheetCustomFieldID(SQLiteConnection pConn, Guid mobileSheetCustomFieldID)

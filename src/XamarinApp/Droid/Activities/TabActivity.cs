@@ -40,7 +40,7 @@ namespace TorvaVex
             accountName = Intent.GetStringExtra("AccountName");
             templateName = Intent.GetStringExtra("TemplateName");
 
-            BaseInit(Resource.Layout.content_mobilesheet, mobileSheet.DisplayName + "|" + templateTab.Name);
+            BaseInit(null, mobileSheet.DisplayName + "|" + templateTab.Name);
 
             textView_mobilesheet_AccountName = FindViewById<TextView>(Resource.Id.textView_mobilesheet_AccountName);
             textView_mobilesheet_MobileSheetTemplateName = FindViewById<TextView>(Resource.Id.textView_mobilesheet_MobileSheetTemplateName);
@@ -90,7 +90,7 @@ namespace TorvaVex
 			{
 				var listItem = Inflaters.ListItem2(LayoutInflater, i_mobileSheetTabRow.ID, "R#: " + i_mobileSheetTabRow.RowNumber.ToString("000"), "...", i_mobileSheetTabRow.Valid ? Color.LightGreen : Color.LightCoral);
 
-				LinearLayout linearLayoutMain = listItem.FindViewById<LinearLayout>(Resource.Id.linearLayoutMain);
+				LinearLayout linearLayoutMain = listItem.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
 				linearLayoutMain.Tag = i_mobileSheetTabRow.ID;
 				linearLayoutMain.Click += LayoutMain_Click;
 

@@ -28,7 +28,7 @@ namespace TorvaVex
 
             template = Routines.GetTemplate(Intent.GetIntExtra("TemplateID", 0));
 
-            BaseInit(Resource.Layout.content_mobilesheet, template.Name + " Sheets");
+            BaseInit(null, template.Name + " Sheets");
 
             linearLayout_accounttemplate_Existing = FindViewById<LinearLayout>(Resource.Id.linearLayout_Sheets);
             textView_accounttemplate_TemplateName = FindViewById<TextView>(Resource.Id.textView_Sheets_TemplateName);
@@ -76,7 +76,7 @@ namespace TorvaVex
 			{
 				var listItem = Inflaters.SheetTile(LayoutInflater, i_mobileSheet.ID, i_mobileSheet.DisplayName, i_mobileSheet.AccountName, i_mobileSheet.Valid, i_mobileSheet.Uploading, i_mobileSheet.CreatedDateTime, i_mobileSheet.UploadedDateTime);
 
-				LinearLayout layoutMain = listItem.FindViewById<LinearLayout>(Resource.Id.linearLayoutMain);
+				LinearLayout layoutMain = listItem.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
 				if (i_mobileSheet.Uploading)
 				{
 					layoutMain.Click += ListItemUploading_LayoutMain_Click;

@@ -1,0 +1,101 @@
+using Android.OS;
+using Android.Widget;
+using TorvaVex.Database;
+using TorvaVex.Database.ITables;
+using TorvaVex.Database.LTables;
+using System;
+using System.Globalization;
+using System.Linq;
+
+namespace TorvaVex
+{
+    [Android.App.Activity(MainLauncher = false)]
+    public class FieldTextAreaActivity : BaseActivity
+    {
+        private LMobileSheetCustomFieldValue mobileSheetCustomFieldValue;
+        private IMobileSheetCustomField mobileSheetCustomField;
+        private TextView textViewAccountName;
+        private TextView textViewMobileSheetTemplateName;
+        private TextView textViewMobileSheetDisplayName;
+
+        private TextView textViewFieldName;
+        private EditText editTextTextArea;
+
+        private string accountName;
+        private string templateName;
+        private string mobileSheetName;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            SetContentView(Resource.Layout.fieldtextarea);
+
+            int mobileSheetId = this.Intent.GetIntExtra("MobileSheetID", 0);
+            int mobileSheetCustomFieldId = this.Intent.GetIntExtra("MobileSheetCustomFieldID", 0);
+
+            mobileSheetCustomField = Routines.GetMobileSheetCustomField(mobileSheetCustomFieldId);
+            int intRowID = this.Intent.GetIntExtra("TabRowID", 0);
+            if (intRowID == 0)
+            {
+                mobileSheetCustomFieldValue = Routines.GetMobileSheetCustomFieldValue(mobileSheetId, mobileSheetCustomField.MobileSheetCustomFieldID);
+            }
+            else
+            {
+                LMobileSheetTabRow mobileSheetTabRow = Routines.GetMobileSheetTabRow(intRowID);
+                mobileSheetCustomFieldValue = Routines.GetMobileSheetCustomFieldValue(mobileSheetId, mobileSheetCustomField.MobileSheetCustomFieldID, mobileSheetTabRow.MobileSheetTabRowID);
+            }
+
+            accountName = this.Intent.GetStringExtra("AccountName");
+            mobileSheetName = this.Intent.GetStringExtra("MobileSheetName");
+            templateName = this.Intent.GetStringExtra("TemplateName");
+
+            BaseInit(Resource.Menu.default_menu_content, mobileSheetName + "|" + mobileSheetCustomField.Name);
+
+            textViewAccountName = FindViewById<TextView>(Resource.Id.editTextAccountName);
+            textViewMobileSheetTemplateName = FindViewById<TextView>(Resource.Id.editTextMobileSheetTemplateName);
+            textViewMobileSheetDisplayName = FindViewById<TextView>(Resource.Id.editTextMobileSheetDisplayName);
+            textViewFieldName = FindViewById<TextView>(Resource.Id.fieldEditTextLabel);
+            editTextTextArea = FindViewById<EditText>(Resource.Id.fieldEditText);
+
+            textViewAccountName.Text = accountName;
+            textViewMobileSheetTemplateName.Text = templateName;
+            textViewMobileSheetDisplayName.Text = mobileSheetName;
+
+            textViewFieldName.Text = mobileSheetCustomField.Name;
+            editTextTextArea.Text = mobileSheetCustomFieldValue.ValueText;
+
+        }
+
+        
+
+
+        public override bool OnOptionsItemSelected(Android.Views.IMenuItem item)
+        {
+            // Handle item selection
+            switch (item.ItemId)
+            {
+                case Resource.Id.action_save:
+                    updateAndSave();
+                    break;
+            }
+
+            return base.OnOptionsItemSelected(item);
+        }
+
+        private void updateAndSave()
+        {
+            this.mobileSheetCustomFieldValue.ValueText = editTextTextArea.Text;
+
+            Routines.UpdateItem(mobileSheetCustomFieldValue);
+
+            Routines.ValidateMobileSheet(mobileSheetCustomFieldValue.LMobileSheetID);
+            if (mobileSheetCustomFieldValue.MobileSheetTabRowID != Guid.Empty)
+            {
+                Routines.ValidateRow(mobileSheetCustomFieldValue.LMobileSheetID, mobileSheetCustomFieldValue.MobileSheetTabRowID);
+            }
+
+            Finish();
+        }
+    }
+}
