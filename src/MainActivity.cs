@@ -76,9 +76,7 @@ namespace TorvaVex
         {
             base.OnRestart();
 
-            Intent intent = Intent;
-            Finish();
-            StartActivity(intent);
+            LoadUser();
         }
 
         private void LoadUser()

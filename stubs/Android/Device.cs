@@ -411,39 +411,39 @@ namespace Android.StandIn
         {
             if (view.Visibility != ViewStates.Visible || view is Toolbar)
                 return;
-            string id = NameOf("Id", view.Id);
-            string line = null;
+            string id = NameOf("Id", view.Id) is string name ? "#" + name : "";
+            string line;
             switch (view)
             {
                 case CheckBox box:
-                    line = (box.Checked ? "[x] " : "[ ] ") + box.Text;
+                    line = $"checkbox{id} " + (box.Checked ? "[x]" : "[ ]") + $" \"{box.Text}\"";
                     break;
                 case RadioButton radio:
-                    line = (radio.Checked ? "(o) " : "( ) ") + radio.Text;
+                    line = $"radio{id} " + (radio.Checked ? "(o)" : "( )") + $" \"{radio.Text}\"";
                     break;
                 case EditText edit:
-                    line = $"edit#{id} \"{edit.Text}\"";
+                    line = $"edit{id} \"{edit.Text}\"";
                     break;
                 case Button button:
-                    line = $"[{button.Text}]" + (button.Enabled ? "" : " (disabled)");
+                    line = $"button{id} \"{button.Text}\"" + (button.Enabled ? "" : " (disabled)");
                     break;
                 case TextView text:
-                    line = text.Text.Length == 0 ? null : text.Text;
+                    line = text.Text.Length == 0 ? null : $"text{id} \"{text.Text}\"";
                     break;
                 case Spinner spinner:
-                    line = $"spinner#{id}: " + string.Join(" | ", (spinner.Adapter?.Items ?? new List<string>()).Select((s, i) => i == spinner.SelectedItemPosition ? "*" + s + "*" : s));
+                    line = $"spinner{id}: " + string.Join(" | ", (spinner.Adapter?.Items ?? new List<string>()).Select((s, i) => i == spinner.SelectedItemPosition ? "*" + s + "*" : s));
                     break;
                 case ImageView image:
-                    line = $"image#{id} " + (image.Bitmap == null ? "(none)" : image.Bitmap.Width + "x" + image.Bitmap.Height);
+                    line = $"image{id} " + (image.Bitmap == null ? "(none)" : image.Bitmap.Width + "x" + image.Bitmap.Height);
                     break;
                 case ProgressBar _:
-                    line = "(working...)";
+                    line = $"progress{id} (working...)";
                     break;
                 case ViewGroup group:
-                    line = group.Background != null || group.Clickable ? $"tile#{id}" : null;
+                    line = group.Background != null || group.Clickable ? $"tile{id}" : null;
                     break;
                 default:
-                    line = view.GetType().Name + "#" + id;
+                    line = view.GetType().Name + id;
                     break;
             }
             if (line != null)

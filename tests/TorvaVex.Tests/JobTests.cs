@@ -53,8 +53,8 @@ namespace TorvaVex.Tests
         {
             using var app = App.Synced();
 
-            Assert.Contains("[Accounts (3)]", app.Screen);   // anna's two, and the one a request names
-            Assert.Contains("[Requests (2)]", app.Screen);
+            Assert.Contains("Accounts (3)", app.Screen);   // anna's two, and the one a request names
+            Assert.Contains("Requests (2)", app.Screen);
             Assert.Contains("toast: Sync Complete", app.Screen);
             Assert.Equal(new[] { "Site Inspection", "Toolbox Talk" }, DbRoutines.GetTemplates().Select(t => t.Name));
             Assert.NotNull(DbRoutines.GetAccount(App.HarbourWorks));
@@ -71,7 +71,7 @@ namespace TorvaVex.Tests
             string screen = app.Do("tap Download Accounts", "tap Download Accounts Now");
 
             Assert.Contains("toast: Accounts Download Complete", screen);
-            Assert.Contains("[Accounts (2)]", screen);   // ben takes the public droid accounts
+            Assert.Contains("Accounts (2)", screen);   // ben takes the public droid accounts
             Assert.Equal(new[] { "Harbour Works", "North Yard" }, DbRoutines.GetAccounts(null).Select(a => a.Name));
         }
 
@@ -87,7 +87,7 @@ namespace TorvaVex.Tests
             string account = app.Do("tap North Yard");
             Assert.StartsWith("== Account ==", account);
             Assert.Contains("NY02", account);
-            Assert.Contains("Site Inspection\n  0 Items", account);
+            Assert.Contains("text#textViewTitle \"Site Inspection\"\n  text#textViewSubtitle \"0 Items\"", account);
         }
 
         [Fact]
@@ -104,7 +104,7 @@ namespace TorvaVex.Tests
             string list = app.Do("back");
             Assert.StartsWith("== Account Sheets ==", list);
             Assert.Contains("00001 (Incomplete)", list);
-            Assert.Contains("Site Inspection\n  1 Items", app.Do("back"));
+            Assert.Contains("text#textViewTitle \"Site Inspection\"\n  text#textViewSubtitle \"1 Items\"", app.Do("back"));
         }
 
         [Fact]
@@ -115,10 +115,10 @@ namespace TorvaVex.Tests
 
             string linked = app.Do("back", "back", "back", "tap Site Inspection");
             Assert.Contains("00001 (Incomplete)", linked);
-            Assert.DoesNotContain("[New]", linked);
+            Assert.DoesNotContain("button#button_Sheets_New", linked);
 
             string noLink = app.Do("back", "tap Toolbox Talk");
-            Assert.Contains("[New]", noLink);
+            Assert.Contains("button#button_Sheets_New", noLink);
             Assert.Contains("Topic", app.Do("tap New"));
             Assert.Contains("n/a", app.Screen);
             Assert.Contains("00002 (Incomplete)", app.Do("back"));
@@ -160,8 +160,8 @@ namespace TorvaVex.Tests
 
             foreach (string shown in new[] { "Anna", "All clear", "12", "21.50", "10 Dec 2026", "10 Dec 2026 08:45", "01 Dec 2026 to 20 Dec 2026",
                                              "12 Dec 2026 22:00 to 13 Dec 2026 04:30", "Yes", "Rain", "Restricted", "Bolt Electrical" })
-                Assert.Contains("\n  " + shown + "\n", sheet);
-            Assert.Contains("tile#fieldTileLayout bg=" + Statics.ColorGreen + "\n  1. Inspector", sheet);
+                Assert.Contains("text#textViewFieldValue \"" + shown + "\"", sheet);
+            Assert.Contains("tile#fieldTileLayout bg=" + Statics.ColorGreen + "\n  text#textViewFieldName \"1. Inspector\"", sheet);
             Assert.Contains("Ready", sheet);
             Assert.Equal(new decimal?(21.5m), App.Value(id, "Temperature").ValueDecimal);
             Assert.Equal(new DateTime(2026, 12, 13, 4, 30, 0), App.Value(id, "Shutdown window").ValueDateTime2);
@@ -185,7 +185,7 @@ namespace TorvaVex.Tests
             Assert.Contains("menu: Delete Row", row);
             app.Do("tap Severity", "choose #spinnerFieldTypedList 3", "menu Save");
             Assert.Contains("bg=" + Color.LightCoral, app.Do("back"));
-            Assert.Contains("\n  3\n", app.Do("tap 001"));
+            Assert.Contains("text#textViewFieldValue \"3\"", app.Do("tap 001"));
             app.Do("tap Defect", "type #fieldEditText Cracked slab", "menu Save");
             Assert.Contains("bg=" + Color.LightGreen, app.Do("back"));
 
@@ -250,7 +250,7 @@ namespace TorvaVex.Tests
 
             string request = app.Do("tap Harbour Works");
             Assert.Contains("Check the crane base", request);
-            Assert.Contains("Priority: High fg=" + Statics.ColorRed, request);
+            Assert.Contains("Priority: High\" fg=" + Statics.ColorRed, request);
             Assert.Contains("Lat: -33.8568 Lon: 151.2153", request);
             Assert.Contains("First visit (Visit)", request);
 
@@ -271,14 +271,14 @@ namespace TorvaVex.Tests
 
             string sheet = app.Do("tap Requests", "tap Harbour Works", "tap Acknowledge Now");
 
-            Assert.Contains("[Open Request]", sheet);
+            Assert.Contains("Open Request", sheet);
             Assert.Contains("Harbour Works", sheet);
             Assert.Equal("Acknowledged", app.Service.Data.Requests[0].State);
             var made = DbRoutines.GetAccountTemplateMobileSheets(App.HarbourWorks, App.SiteInspection).Single();
             Assert.Equal(new Guid("90000000-0000-0000-0000-000000000001"), made.MobileRequestID);
             Assert.Contains("Acknowledged: " + DateTime.Now.ToString("dd MMM yyyy"), app.Do("tap Open Request"));
-            Assert.DoesNotContain("[Acknowledge Now]", app.Screen);
-            Assert.Contains("[Requests (1)]", app.Do("back", "back"));
+            Assert.DoesNotContain("Acknowledge Now", app.Screen);
+            Assert.Contains("Requests (1)", app.Do("back", "back"));
         }
 
         [Fact]
@@ -289,7 +289,7 @@ namespace TorvaVex.Tests
             Assert.Contains("toast: Cancelled!", app.Do("tap Requests", "tap Mill Lane Depot", "tap Reject", "press Cancel"));
             string launcher = app.Do("tap Reject", "press Reject");
 
-            Assert.Contains("[Requests (1)]", launcher);
+            Assert.Contains("Requests (1)", launcher);
             Assert.Equal("Rejected", app.Service.Data.Requests[1].State);
             Assert.DoesNotContain("Mill Lane Depot", app.Do("tap Requests"));
         }
