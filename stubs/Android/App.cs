@@ -13,7 +13,6 @@ namespace Android.App
     public sealed class ActivityAttribute : Attribute
     {
         public bool MainLauncher { get; set; }
-        public string Label { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

@@ -311,12 +311,15 @@ namespace Android.StandIn
                 ?? throw new DeviceException("no view shows " + target);
         }
 
-        private static bool Taps(View view)
+        private static bool Taps(View view) => view is CompoundButton || ClickTarget(view) != null;
+
+        // the innermost view, this one or an ancestor, that takes clicks
+        private static View ClickTarget(View view)
         {
             for (View v = view; v != null; v = v.Parent)
-                if (v.Clickable || v is CompoundButton)
-                    return true;
-            return false;
+                if (v.Clickable)
+                    return v;
+            return null;
         }
 
         // A tap reaches the innermost view that takes clicks.
@@ -329,15 +332,11 @@ namespace Android.StandIn
                         other.Checked = false;
                 compound.Checked = compound is RadioButton || !compound.Checked;
             }
-            for (View v = view; v != null; v = v.Parent)
+            if (ClickTarget(view) is View target)
             {
-                if (v.Clickable)
-                {
-                    if (!v.Enabled)
-                        throw new DeviceException("the view is not enabled");
-                    v.RaiseClick();
-                    return;
-                }
+                if (!target.Enabled)
+                    throw new DeviceException("the view is not enabled");
+                target.RaiseClick();
             }
         }
 

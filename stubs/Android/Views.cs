@@ -136,10 +136,9 @@ namespace Android.Widget
 
         public string Text { get => text; set => text = value ?? ""; }
         internal Color? TextColor { get; private set; }
-        internal float TextSize { get; private set; }
 
         public void SetTextColor(Color color) { TextColor = color; }
-        public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { TextSize = size; }
+        public void SetTextSize(Android.Util.ComplexUnitType unit, float size) { }
     }
 
     public class EditText : TextView { public EditText(Context context) : base(context) { } }
