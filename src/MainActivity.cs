@@ -152,7 +152,10 @@ namespace TorvaVex
             buttonSync.Enabled = true;
             progressBarMain.Visibility = ViewStates.Gone;
 
-            Toast.MakeText(this, "Sync Complete", ToastLength.Short).Show();
+            if (e.Error != null)
+                Toast.MakeText(this, "Sync failed: " + e.Error.Message, ToastLength.Long).Show();
+            else
+                Toast.MakeText(this, "Sync Complete", ToastLength.Short).Show();
             LoadUser();
         }
 

@@ -115,7 +115,7 @@ namespace TorvaVex.Proxy
             catch (Exception ex)
             {
                 Database.Routines.SaveExceptionLog(ex);
-                return 0;
+                throw;
             }
         } // GetMobileSheetTemplates
 
@@ -152,7 +152,7 @@ namespace TorvaVex.Proxy
             catch (Exception ex)
             {
                 Database.Routines.SaveExceptionLog(ex);
-                return 0;
+                throw;
             }
         } // GetMobileRequests
 
@@ -164,9 +164,6 @@ namespace TorvaVex.Proxy
                 using (var client = new INControlWCFClient(Globals.CreateBasicHttpsBinding(), Globals.Endpoint))
                 {
                     var requestTime = DateTime.Now;
-                    
-                    // update the date
-                    Database.Routines.UpdateAccountDate(requestTime);
 
                     // account access provider object
                     if (publicDroidAccounts)
@@ -221,12 +218,15 @@ namespace TorvaVex.Proxy
                             count = accounts.Count();
                         }                        
                     }                    
+
+                    // update the date
+                    Database.Routines.UpdateAccountDate(requestTime);
                 }
             }
             catch (Exception ex)
             {
                 Database.Routines.SaveExceptionLog(ex);
-                count = 0;
+                throw;
             }
             return count;
         } // GetAccounts
@@ -345,6 +345,7 @@ namespace TorvaVex.Proxy
                             catch (Exception ex)
                             {
                                 Database.Routines.SaveExceptionLog(ex);
+                                success = false;
                             }
                         }
 
@@ -368,6 +369,7 @@ namespace TorvaVex.Proxy
                                 catch (Exception ex)
                                 {
                                     Database.Routines.SaveExceptionLog(ex);
+                                    success = false;
                                 }
                         }
 
@@ -416,7 +418,7 @@ namespace TorvaVex.Proxy
             catch (Exception ex)
             {
                 Database.Routines.SaveExceptionLog(ex);
-                return false;
+                throw;
             }
         }
     }

@@ -45,7 +45,10 @@ namespace TorvaVex
 
         private void BwDownloadAccounts_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Toast.MakeText(this, "Accounts Download Complete", ToastLength.Long).Show();
+            if (e.Error != null)
+                Toast.MakeText(this, "Accounts Download Failed: " + e.Error.Message, ToastLength.Long).Show();
+            else
+                Toast.MakeText(this, "Accounts Download Complete", ToastLength.Long).Show();
 
             Finish();
         }

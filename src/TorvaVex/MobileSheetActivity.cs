@@ -93,6 +93,12 @@ namespace TorvaVex
 
         private void BwUploadSheet_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null || !(bool)e.Result)
+            {
+                mobileSheet.Uploading = false;
+                Routines.UpdateItem(mobileSheet);
+                Toast.MakeText(this, "Upload Failed", ToastLength.Long).Show();
+            }
             Finish();
         }
 
@@ -101,7 +107,7 @@ namespace TorvaVex
             mobileSheet.Uploading = true;
             Routines.UpdateItem(mobileSheet);
 
-            Proxy.Routines.UploadMobileSheet(mobileSheet);
+            e.Result = Proxy.Routines.UploadMobileSheet(mobileSheet);
         }
 
         private void ButtonOpenMobileRequest_Click(object sender, EventArgs e)
@@ -173,7 +179,8 @@ namespace TorvaVex
                         scrollViewMain.Visibility = ViewStates.Gone;
                         progressBarUpload.Visibility = ViewStates.Visible;
 
-                        bwUploadSheet.RunWorkerAsync();
+                        if (bwUploadSheet != null && !bwUploadSheet.IsBusy)
+                            bwUploadSheet.RunWorkerAsync();
                     });
 
                     alert3.SetNegativeButton("Cancel", (senderAlert, args) =>

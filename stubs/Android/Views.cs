@@ -26,6 +26,8 @@ namespace Android.Views
         private static readonly Token windowToken = new Token();
 
         public View(Context context) { Context = context; }
+        // the device sets the layout's attributes (id, visibility, text) itself
+        public View(Context context, Android.Util.IAttributeSet attrs) : this(context) { }
 
         public Context Context { get; }
         public int Id { get; set; } = -1;

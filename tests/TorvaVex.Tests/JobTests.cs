@@ -59,6 +59,11 @@ namespace TorvaVex.Tests
             Assert.Equal(new[] { "Site Inspection", "Toolbox Talk" }, DbRoutines.GetTemplates().Select(t => t.Name));
             Assert.NotNull(DbRoutines.GetAccount(App.HarbourWorks));
             Assert.NotEqual(DateTime.MinValue, DbRoutines.SavedUser.LastUserDownload);
+
+            DateTime accountsFrom = DbRoutines.SavedUser.LastAccountDownload;
+            app.Fail("GetNewAccountsByUser");
+            Assert.Contains("toast: Sync failed: ", app.Do("tap Sync"));
+            Assert.Equal(accountsFrom, DbRoutines.SavedUser.LastAccountDownload);   // the next sync asks from the same date
         }
 
         [Fact]
@@ -68,6 +73,9 @@ namespace TorvaVex.Tests
             app.Start();
             app.SignIn("ben", "4321");
 
+            app.Fail("GetPublicDroidAccounts");
+            Assert.Contains("toast: Accounts Download Failed: ", app.Do("tap Download Accounts", "tap Download Accounts Now"));
+            app.Recover();
             string screen = app.Do("tap Download Accounts", "tap Download Accounts Now");
 
             Assert.Contains("toast: Accounts Download Complete", screen);
@@ -135,6 +143,8 @@ namespace TorvaVex.Tests
             app.Do("type #fieldEditText 12", "menu Save");
             app.Do("tap Inspector", "type #fieldEditText Anna", "menu Save");
             app.Do("tap Notes", "type #fieldEditText All clear", "menu Save");
+            app.Do("tap Temperature", "type #fieldEditText 1,5", "menu Save");   // a comma as the decimal mark
+            Assert.Equal(new decimal?(1.5m), App.Value(id, "Temperature").ValueDecimal);
             app.Do("tap Temperature", "type #fieldEditText 21.5", "menu Save");
             app.Do("tap Inspection date", "tap Select Date", "date 2026-12-10", "menu Save");
             Assert.Contains("toast: Please select date first...", app.Do("tap Arrived", "tap Select Time"));
@@ -226,7 +236,22 @@ namespace TorvaVex.Tests
             app.Do("tap Inspector", "type #fieldEditText Anna", "menu Save", "tap Workers on site", "type #fieldEditText 3", "menu Save",
                    "tap Inspection date", "tap Select Date", "date 2026-12-10", "menu Save",
                    "tap Defects", "tap New Row", "tap Defect", "type #fieldEditText Loose rail", "menu Save", "back", "back");
-            string list = app.Do("menu Upload", "press Upload");
+
+            app.Fail("UploadMobileSheetTabRow");
+            Assert.Contains("toast: Upload Failed", app.Do("menu Upload", "press Upload"));
+            Assert.Contains("00001 (Ready)", app.Screen);
+            var kept = DbRoutines.GetMobileSheet(sheet.ID);
+            Assert.Null(kept.UploadedDateTime);
+            Assert.False(kept.Uploading);
+            app.Recover();
+
+            kept.Uploading = true;   // as while an upload runs: confirming again starts none
+            DbRoutines.UpdateItem(kept);
+            Assert.Contains("progress#progressBarUpload", app.Do("tap 00001", "menu Upload", "press Upload"));
+            kept.Uploading = false;
+            DbRoutines.UpdateItem(kept);
+
+            string list = app.Do("back", "tap 00001", "menu Upload", "press Upload");
 
             Assert.Contains("MS00001 (Uploaded)", list);
             Assert.Equal("MS00001", DbRoutines.GetMobileSheet(sheet.ID).SerialNumber);

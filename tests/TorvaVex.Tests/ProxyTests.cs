@@ -117,7 +117,7 @@ namespace TorvaVex.Tests
             using var app = SignedIn();
             app.StopService();
 
-            Assert.Equal(0, Proxy.Routines.GetMobileSheetTemplates());
+            Assert.ThrowsAny<Exception>(() => Proxy.Routines.GetMobileSheetTemplates());
             Assert.ThrowsAny<Exception>(() => Proxy.Routines.AuthenticateUser("anna", "1234"));
 
             var logs = DbRoutines.GetExceptionLogs();

@@ -33,6 +33,12 @@ namespace TorvaVex.Tests
             Assert.DoesNotContain(values, v => v.ValueType == "Heading");
             Assert.Equal(new[] { "Helmet", "Boots", "Vest" }, values.Where(v => v.FieldName == "PPE").Select(v => v.ValueText));
             Assert.Equal("n/a", DbRoutines.GetMobileSheet(id).AccountName);
+
+            // a check box field the sheet holds no values of yet gets them on first asking
+            Guid ppe = values.First(v => v.FieldName == "PPE").IMobileSheetCustomFieldID;
+            using (var conn = new SQLiteConnection(Globals.DBPath))
+                conn.Table<LMobileSheetCustomFieldValue>().Delete(v => v.IMobileSheetCustomFieldID == ppe);
+            Assert.Equal(new[] { "Helmet", "Boots", "Vest" }, DbRoutines.GetMobileSheetCustomFieldValues(id, ppe).Select(v => v.ValueText));
         }
 
         [Fact]

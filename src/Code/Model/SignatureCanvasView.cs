@@ -10,7 +10,7 @@ namespace TorvaVex.Code.Model
         private readonly Path path = new Path();
         private readonly Paint paint = new Paint();
 
-        public SignatureCanvasView(Context context, IAttributeSet attrs) : base(context)
+        public SignatureCanvasView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             paint.Color = Color.Black;
             paint.AntiAlias = true;

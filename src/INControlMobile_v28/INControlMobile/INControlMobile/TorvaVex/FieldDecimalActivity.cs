@@ -87,7 +87,7 @@ namespace TorvaVex
         {
             decimal val = 0;
 
-            if (decimal.TryParse(editTextDecimal.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out val))
+            if (decimal.TryParse(editTextDecimal.Text.Replace(",", "."), NumberStyles.Any, CultureInfo.InvariantCulture, out val))
             {
                 this.mobileSheetCustomFieldValue.ValueDecimal = val;
                 this.mobileSheetCustomFieldValue.ValueText = val.ToString("0.00", CultureInfo.InvariantCulture);

@@ -65,6 +65,7 @@ namespace TorvaVex.Database
                                 MobileSheetTabRowID = Guid.Empty
                             };
                             conn.Insert(newVal);
+                            vals.Add(newVal);
                         }
                     }
                 }
