@@ -105,8 +105,7 @@ namespace TorvaVex.Tests
                     await handle(context);
             });
             failing.Start();
-            var port = new Uri(failing.Urls.First()).Port;
-            Environment.SetEnvironmentVariable("TORVAVEX_ENDPOINT", "https://localhost:" + port + "/INControlWCF.svc");
+            Environment.SetEnvironmentVariable("TORVAVEX_ENDPOINT", new UriBuilder(url) { Port = new Uri(failing.Urls.First()).Port }.Uri.ToString());
         }
 
         public void Recover() => Environment.SetEnvironmentVariable("TORVAVEX_ENDPOINT", url);
@@ -116,6 +115,7 @@ namespace TorvaVex.Tests
             web.StopAsync().Wait();
             ((IDisposable)web).Dispose();
             failing?.StopAsync().Wait();
+            ((IDisposable)failing)?.Dispose();
             File.Delete(dbPath);
         }
 
