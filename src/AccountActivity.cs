@@ -76,7 +76,7 @@ namespace TorvaVex
       }
 
       if (l.Count == 0)
-        Toast.MakeText(this, string.Format("No templates found.", l.Count.ToString()), ToastLength.Long).Show();
+        Toast.MakeText(this, "No templates found.", ToastLength.Long).Show();
     }
 
     private void ListItem_LayoutMain_Click(object sender, EventArgs e)

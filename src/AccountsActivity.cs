@@ -62,7 +62,7 @@ namespace TorvaVex
             }
             else
             {
-                Toast.MakeText(this, string.Format("No accounts found.", Accounts.Count.ToString()), ToastLength.Long).Show();
+                Toast.MakeText(this, "No accounts found.", ToastLength.Long).Show();
             }
         }
 

@@ -74,7 +74,6 @@ namespace TorvaVex
             if (schedules.Count > 0)
             {
                 View v = Inflaters.ListItemTitle(this.LayoutInflater, "Schedules");
-                LinearLayout layoutMain = v.FindViewById<LinearLayout>(Resource.Id.layoutMain);
                 linearLayoutRequestSchedules.AddView(v);
             }
 

@@ -26,8 +26,8 @@ namespace TorvaVex
 		private LinearLayout linearLayout_Rows;
 		private Button buttonNewRow;
 
-        private string accountName = default(string);
-        private string templateName = default(string);
+        private string accountName;
+        private string templateName;
 
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
@@ -86,12 +86,12 @@ namespace TorvaVex
 			linearLayout_Rows.RemoveAllViews();
 
 			List<LMobileSheetTabRow> mobileSheetTabRows = Routines.GetMobileSheetTabRows(mobileSheet.MobileSheetID, templateTab.MobileSheetTemplateTabID);
-			foreach (LMobileSheetTabRow i_mobileSheetTabRow in mobileSheetTabRows)
+			foreach (LMobileSheetTabRow mobileSheetTabRow in mobileSheetTabRows)
 			{
-				var listItem = Inflaters.ListItem2(LayoutInflater, i_mobileSheetTabRow.ID, "R#: " + i_mobileSheetTabRow.RowNumber.ToString("000"), "...", i_mobileSheetTabRow.Valid ? Color.LightGreen : Color.LightCoral);
+				var listItem = Inflaters.ListItem2(LayoutInflater, mobileSheetTabRow.ID, "R#: " + mobileSheetTabRow.RowNumber.ToString("000"), "...", mobileSheetTabRow.Valid ? Color.LightGreen : Color.LightCoral);
 
 				LinearLayout linearLayoutMain = listItem.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
-				linearLayoutMain.Tag = i_mobileSheetTabRow.ID;
+				linearLayoutMain.Tag = mobileSheetTabRow.ID;
 				linearLayoutMain.Click += LayoutMain_Click;
 
 				linearLayout_Rows.AddView(listItem);

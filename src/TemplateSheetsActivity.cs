@@ -14,10 +14,10 @@ namespace TorvaVex
     [Activity(MainLauncher = false)]
 	public class TemplateSheetsActivity : BaseActivity
 	{
-        private IMobileSheetTemplate template = default(IMobileSheetTemplate);
+        private IMobileSheetTemplate template;
 
-        private TextView textView_accounttemplate_TemplateName;
-		private LinearLayout linearLayout_accounttemplate_Existing;
+        private TextView textView_Sheets_TemplateName;
+		private LinearLayout linearLayout_Sheets;
 		private Button button_New;
 
 		protected override void OnCreate(Bundle savedInstanceState)
@@ -30,8 +30,8 @@ namespace TorvaVex
 
             BaseInit(null, template.Name + " Sheets");
 
-            linearLayout_accounttemplate_Existing = FindViewById<LinearLayout>(Resource.Id.linearLayout_Sheets);
-            textView_accounttemplate_TemplateName = FindViewById<TextView>(Resource.Id.textView_Sheets_TemplateName);
+            linearLayout_Sheets = FindViewById<LinearLayout>(Resource.Id.linearLayout_Sheets);
+            textView_Sheets_TemplateName = FindViewById<TextView>(Resource.Id.textView_Sheets_TemplateName);
 			button_New = FindViewById<Button>(Resource.Id.button_Sheets_New);
 
 			if (template.IsNoLink)
@@ -44,7 +44,7 @@ namespace TorvaVex
 				button_New.Visibility = ViewStates.Gone;
 			}
 
-			textView_accounttemplate_TemplateName.Text = string.IsNullOrWhiteSpace(template.Name) ? "n/a" : template.Name;
+			textView_Sheets_TemplateName.Text = string.IsNullOrWhiteSpace(template.Name) ? "n/a" : template.Name;
 
 			LoadMobileSheets();
 		}		
@@ -69,15 +69,15 @@ namespace TorvaVex
 
 		private void LoadMobileSheets()
 		{
-			linearLayout_accounttemplate_Existing.RemoveAllViews();
+			linearLayout_Sheets.RemoveAllViews();
 
 			List<LMobileSheet> mobileSheets = Routines.GetTemplateMobileSheets(template.MobileSheetTemplateID);
-			foreach (LMobileSheet i_mobileSheet in mobileSheets)
+			foreach (LMobileSheet mobileSheet in mobileSheets)
 			{
-				var listItem = Inflaters.SheetTile(LayoutInflater, i_mobileSheet.ID, i_mobileSheet.DisplayName, i_mobileSheet.AccountName, i_mobileSheet.Valid, i_mobileSheet.Uploading, i_mobileSheet.CreatedDateTime, i_mobileSheet.UploadedDateTime);
+				var listItem = Inflaters.SheetTile(LayoutInflater, mobileSheet.ID, mobileSheet.DisplayName, mobileSheet.AccountName, mobileSheet.Valid, mobileSheet.Uploading, mobileSheet.CreatedDateTime, mobileSheet.UploadedDateTime);
 
 				LinearLayout layoutMain = listItem.FindViewById<LinearLayout>(Resource.Id.listItemLayout);
-				if (i_mobileSheet.Uploading)
+				if (mobileSheet.Uploading)
 				{
 					layoutMain.Click += ListItemUploading_LayoutMain_Click;
 				}
@@ -86,7 +86,7 @@ namespace TorvaVex
 					layoutMain.Click += ListItem_LayoutMain_Click;
 				}
 
-				linearLayout_accounttemplate_Existing.AddView(listItem);
+				linearLayout_Sheets.AddView(listItem);
 			}
 		}
 

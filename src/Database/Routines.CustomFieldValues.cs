@@ -10,8 +10,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using TorvaVex.Database.ITables;
-using Dt = TorvaVex.Database.ITables;
-using lDt = TorvaVex.Database.LTables;
 using TorvaVex.Database.LTables;
 using SQLite;
 using TorvaVex.Database;
@@ -20,7 +18,7 @@ namespace TorvaVex.Database
 {
     public static partial class Routines
     {
-        public static List<lDt.LMobileSheetCustomFieldValue> GetMobileSheetCustomFieldValues(int lMobileSheetID)
+        public static List<LMobileSheetCustomFieldValue> GetMobileSheetCustomFieldValues(int lMobileSheetID)
         {
             if (!initialized)
             {
@@ -28,12 +26,12 @@ namespace TorvaVex.Database
             }
             using (SQLiteConnection conn = new SQLiteConnection(Globals.DBPath, true))
             {
-                List<lDt.LMobileSheetCustomFieldValue> vals = conn.Table<lDt.LMobileSheetCustomFieldValue>().Where(o => o.LMobileSheetID == lMobileSheetID && o.MobileSheetTabRowID == Guid.Empty).OrderBy(o => o.OrderSequence).ToList();
+                List<LMobileSheetCustomFieldValue> vals = conn.Table<LMobileSheetCustomFieldValue>().Where(o => o.LMobileSheetID == lMobileSheetID && o.MobileSheetTabRowID == Guid.Empty).OrderBy(o => o.OrderSequence).ToList();
                 return vals;
             }
         }
 
-        public static List<lDt.LMobileSheetCustomFieldValue> GetMobileSheetCustomFieldValues(int lMobileSheetID, Guid lMobileSheetCustomFieldID)
+        public static List<LMobileSheetCustomFieldValue> GetMobileSheetCustomFieldValues(int lMobileSheetID, Guid lMobileSheetCustomFieldID)
         {
             if (!initialized)
             {
@@ -41,7 +39,7 @@ namespace TorvaVex.Database
             }
             using (SQLiteConnection conn = new SQLiteConnection(Globals.DBPath, true))
             {
-                List<lDt.LMobileSheetCustomFieldValue> vals = conn.Table<lDt.LMobileSheetCustomFieldValue>().Where(o => o.IMobileSheetCustomFieldID == lMobileSheetCustomFieldID && o.LMobileSheetID == lMobileSheetID && o.MobileSheetTabRowID == Guid.Empty).ToList();
+                List<LMobileSheetCustomFieldValue> vals = conn.Table<LMobileSheetCustomFieldValue>().Where(o => o.IMobileSheetCustomFieldID == lMobileSheetCustomFieldID && o.LMobileSheetID == lMobileSheetID && o.MobileSheetTabRowID == Guid.Empty).ToList();
                 if (vals == null || vals.Count == 0)
                 {
                     ITables.IMobileSheetCustomField cf = GetMobileSheetCustomField(lMobileSheetCustomFieldID);
@@ -50,7 +48,7 @@ namespace TorvaVex.Database
                         Dictionary<int, string> valueLookups = GetMobileSheetCustomFieldLookups(lMobileSheetCustomFieldID);
                         foreach (var valueLookup in valueLookups)
                         {
-                            lDt.LMobileSheetCustomFieldValue newVal = new LMobileSheetCustomFieldValue()
+                            LMobileSheetCustomFieldValue newVal = new LMobileSheetCustomFieldValue()
                             {
                                 FieldName = cf.Name,
                                 IMobileSheetCustomFieldID = cf.MobileSheetCustomFieldID,
@@ -73,7 +71,7 @@ namespace TorvaVex.Database
             }
         }
 
-        public static List<lDt.LMobileSheetCustomFieldValue> GetMobileSheetTabRowCustomFieldValues(int lMobileSheetID, Guid lMobileSheetTabRowID)
+        public static List<LMobileSheetCustomFieldValue> GetMobileSheetTabRowCustomFieldValues(int lMobileSheetID, Guid lMobileSheetTabRowID)
         {
             if (!initialized)
             {
@@ -81,12 +79,12 @@ namespace TorvaVex.Database
             }
             using (SQLiteConnection conn = new SQLiteConnection(Globals.DBPath, true))
             {
-                List<lDt.LMobileSheetCustomFieldValue> vals = conn.Table<lDt.LMobileSheetCustomFieldValue>().Where(o => o.LMobileSheetID == lMobileSheetID && o.MobileSheetTabRowID == lMobileSheetTabRowID).OrderBy(o => o.OrderSequence).ToList();
+                List<LMobileSheetCustomFieldValue> vals = conn.Table<LMobileSheetCustomFieldValue>().Where(o => o.LMobileSheetID == lMobileSheetID && o.MobileSheetTabRowID == lMobileSheetTabRowID).OrderBy(o => o.OrderSequence).ToList();
                 return vals;
             }
         }
 
-        public static List<lDt.LMobileSheetCustomFieldValue> GetMobileSheetTabRowCustomFieldValues(int lMobileSheetID, Guid lMobileSheetCustomFieldID, Guid lMobileSheetTabRowID)
+        public static List<LMobileSheetCustomFieldValue> GetMobileSheetTabRowCustomFieldValues(int lMobileSheetID, Guid lMobileSheetCustomFieldID, Guid lMobileSheetTabRowID)
         {
             if (!initialized)
             {
@@ -94,12 +92,12 @@ namespace TorvaVex.Database
             }
             using (SQLiteConnection conn = new SQLiteConnection(Globals.DBPath, true))
             {
-                List<lDt.LMobileSheetCustomFieldValue> vals = conn.Table<lDt.LMobileSheetCustomFieldValue>().Where(o => o.LMobileSheetID == lMobileSheetID && o.IMobileSheetCustomFieldID == lMobileSheetCustomFieldID && o.MobileSheetTabRowID == lMobileSheetTabRowID).OrderBy(o => o.OrderSequence).ToList();
+                List<LMobileSheetCustomFieldValue> vals = conn.Table<LMobileSheetCustomFieldValue>().Where(o => o.LMobileSheetID == lMobileSheetID && o.IMobileSheetCustomFieldID == lMobileSheetCustomFieldID && o.MobileSheetTabRowID == lMobileSheetTabRowID).OrderBy(o => o.OrderSequence).ToList();
                 return vals;
             }
         }
 
-        public static TorvaVex.Database.LTables.LMobileSheetCustomFieldValue GetMobileSheetCustomFieldValue(int lMobileSheetCustomFieldValueID)
+        public static LMobileSheetCustomFieldValue GetMobileSheetCustomFieldValue(int lMobileSheetCustomFieldValueID)
         {
             if (!initialized)
             {
@@ -113,7 +111,7 @@ namespace TorvaVex.Database
         }
 
 
-        public static TorvaVex.Database.LTables.LMobileSheetCustomFieldValue GetMobileSheetCustomFieldValue(int lMobileSheetID, Guid lMobileSheetCustomFieldID)
+        public static LMobileSheetCustomFieldValue GetMobileSheetCustomFieldValue(int lMobileSheetID, Guid lMobileSheetCustomFieldID)
         {
             if (!initialized)
             {
@@ -132,7 +130,7 @@ namespace TorvaVex.Database
             }
         }
 
-        public static TorvaVex.Database.LTables.LMobileSheetCustomFieldValue GetMobileSheetCustomFieldValue(int lMobileSheetID, Guid lMobileSheetCustomFieldID, Guid mobileSheetTabRowID)
+        public static LMobileSheetCustomFieldValue GetMobileSheetCustomFieldValue(int lMobileSheetID, Guid lMobileSheetCustomFieldID, Guid mobileSheetTabRowID)
         {
             if (!initialized)
             {
@@ -159,7 +157,7 @@ namespace TorvaVex.Database
             using (SQLiteConnection conn = new SQLiteConnection(Globals.DBPath, true))
             {
                 conn.CreateTable<ITables.IUser>();
-                conn.CreateTable<Dt.IAccount>();
+                conn.CreateTable<ITables.IAccount>();
 
                 conn.CreateTable<ITables.IDynamicObject>();
                 conn.CreateTable<ITables.IDynamicObjectTemplate>();
@@ -175,12 +173,12 @@ namespace TorvaVex.Database
                 conn.CreateTable<ITables.ISubscriberTypedLookupList>();
                 conn.CreateTable<ITables.ISubscriberTypedLookupListItem>();
 
-                conn.CreateTable<lDt.LMobileSheet>();
-                conn.CreateTable<lDt.LMobileSheetTabRow>();
-                conn.CreateTable<lDt.LMobileSheetCustomFieldValue>();
+                conn.CreateTable<LMobileSheet>();
+                conn.CreateTable<LMobileSheetTabRow>();
+                conn.CreateTable<LMobileSheetCustomFieldValue>();
 
 
-                conn.CreateTable<lDt.LExceptionLog>();
+                conn.CreateTable<LExceptionLog>();
 
 
             }

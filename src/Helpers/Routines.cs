@@ -72,14 +72,14 @@ namespace TorvaVex.Helpers
                 if (guidList == null || guidList.Count == 0)
                     return null;
 
-                string intValuesStringArray = "";
+                string guidValuesStringArray = "";
                 for (int i = 0; i < guidList.Count; i++)
                 {
-                    intValuesStringArray += guidList[i].ToString();
+                    guidValuesStringArray += guidList[i].ToString();
                     if (i < guidList.Count - 1)
-                        intValuesStringArray += ",";
+                        guidValuesStringArray += ",";
                 }
-                return intValuesStringArray;
+                return guidValuesStringArray;
             }
             catch (Exception ex)
             {
