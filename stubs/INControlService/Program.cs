@@ -9,6 +9,6 @@ using Microsoft.Extensions.Hosting;
 string url = args.Length > 1 ? args[1] : "https://127.0.0.1:5443/INControlWCF.svc";
 string state = args.Length > 2 ? args[2] : "state.json";
 string certs = Environment.GetEnvironmentVariable("INCONTROL_CERTS") ?? Path.Combine(AppContext.BaseDirectory, "../../../certs");
-var (app, bound) = Service.Start(new Service(args[0], state), url, certs);
+var (app, bound) = Service.Start(new Service(args[0], state).Handle, url, certs);
 Console.WriteLine("INControl service stand-in at " + bound + "; its state goes to " + Path.GetFullPath(state));
 app.WaitForShutdown();

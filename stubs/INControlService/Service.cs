@@ -62,8 +62,8 @@ namespace INControlService
                     s.MobileRequestID = r.Sent.MobileRequestID;
         }
 
-        // Serves on url (https://127.0.0.1:port; port 0 takes a free one) with the certificate in certsDir.
-        public static (WebApplication App, string Url) Start(Service service, string url, string certsDir)
+        // Serves handle on url (https://127.0.0.1:port; port 0 takes a free one) with the certificate in certsDir.
+        public static (WebApplication App, string Url) Start(RequestDelegate handle, string url, string certsDir)
         {
             var uri = new Uri(url);
             X509Certificate2 certificate = X509Certificate2.CreateFromPemFile(Path.Combine(certsDir, "service.crt"), Path.Combine(certsDir, "service.key"));
@@ -71,13 +71,13 @@ namespace INControlService
             builder.Logging.ClearProviders();
             builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Parse(uri.Host), uri.Port, o => o.UseHttps(certificate)));
             WebApplication app = builder.Build();
-            app.MapPost("/{**path}", service.Handle);
+            app.MapPost("/{**path}", handle);
             app.Start();
             string bound = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
             return (app, bound.Replace("127.0.0.1", "localhost") + uri.AbsolutePath);
         }
 
-        private async Task Handle(HttpContext context)
+        public async Task Handle(HttpContext context)
         {
             XDocument request = await XDocument.LoadAsync(context.Request.Body, LoadOptions.None, context.RequestAborted);
             XElement call = request.Root.Element(soap + "Body").Elements().First();

@@ -1,16 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Security.Cryptography.X509Certificates;
 using Android.StandIn;
 using INControlService;
 using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
-using Microsoft.Extensions.Hosting;
-using Microsoft.Extensions.Logging;
 using TorvaVex.Database.LTables;
 using Xunit;
 
@@ -41,7 +36,7 @@ namespace TorvaVex.Tests
             routines.GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 
             Service = new Service(Path.Combine(Root, "stubs/INControlService/example-data.json"), null);
-            (web, url) = Service.Start(Service, "https://127.0.0.1:0/INControlWCF.svc", Path.Combine(Root, "stubs/INControlService/certs"));
+            (web, url) = Service.Start(Service.Handle, "https://127.0.0.1:0/INControlWCF.svc", Path.Combine(Root, "stubs/INControlService/certs"));
             Environment.SetEnvironmentVariable("TORVAVEX_ENDPOINT", url);
             Device = new Device(typeof(MainApplication).Assembly);
         }
@@ -87,14 +82,7 @@ namespace TorvaVex.Tests
         // from now on the service answers the named operation with a server error, and the others as before
         public void Fail(string operation)
         {
-            var handle = (RequestDelegate)typeof(Service).GetMethod("Handle", BindingFlags.NonPublic | BindingFlags.Instance).CreateDelegate(typeof(RequestDelegate), Service);
-            string certs = Path.Combine(Root, "stubs/INControlService/certs");
-            var certificate = X509Certificate2.CreateFromPemFile(Path.Combine(certs, "service.crt"), Path.Combine(certs, "service.key"));
-            WebApplicationBuilder builder = WebApplication.CreateSlimBuilder();
-            builder.Logging.ClearProviders();
-            builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, 0, o => o.UseHttps(certificate)));
-            failing = builder.Build();
-            failing.MapPost("/{**path}", async context =>
+            (failing, string failingUrl) = Service.Start(async context =>
             {
                 context.Request.EnableBuffering();
                 string body = await new StreamReader(context.Request.Body, leaveOpen: true).ReadToEndAsync();
@@ -102,10 +90,9 @@ namespace TorvaVex.Tests
                 if (body.Contains("<" + operation + " "))
                     context.Response.StatusCode = 500;
                 else
-                    await handle(context);
-            });
-            failing.Start();
-            Environment.SetEnvironmentVariable("TORVAVEX_ENDPOINT", new UriBuilder(url) { Port = new Uri(failing.Urls.First()).Port }.Uri.ToString());
+                    await Service.Handle(context);
+            }, "https://127.0.0.1:0/INControlWCF.svc", Path.Combine(Root, "stubs/INControlService/certs"));
+            Environment.SetEnvironmentVariable("TORVAVEX_ENDPOINT", failingUrl);
         }
 
         public void Recover() => Environment.SetEnvironmentVariable("TORVAVEX_ENDPOINT", url);
