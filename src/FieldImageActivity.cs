@@ -92,11 +92,12 @@ namespace TorvaVex
 
     private async void ButtonCamera_Click(object sender, EventArgs e)
     {
-      var file = await CrossMedia.Current.TakePhotoAsync(new Plugin.Media.Abstractions.StoreCameraMediaOptions());
+      using var file = await CrossMedia.Current.TakePhotoAsync(new Plugin.Media.Abstractions.StoreCameraMediaOptions());
 
       if (file != null)
       {
-        Bitmap bitmap = BitmapFactory.DecodeStream(file.GetStream());
+        using var stream = file.GetStream();
+        Bitmap bitmap = BitmapFactory.DecodeStream(stream);
         MemoryStream ms = new MemoryStream();
         bitmap.Compress(Bitmap.CompressFormat.Jpeg, 50, ms);
 

@@ -111,15 +111,16 @@ namespace TorvaVex
                     location = await Geolocation.GetLocationAsync(request);
                 }
 
-                this.selectedLocation = new Location(location.Latitude, location.Longitude);
-
-                if (this.selectedLocation != null)
+                if (location != null)
                 {
+                    this.selectedLocation = new Location(location.Latitude, location.Longitude);
                     this.editTextLat.Text = this.selectedLocation.Latitude.ToString("0.00000");
                     this.editTextLon.Text = this.selectedLocation.Longitude.ToString("0.00000");
 
                     Toast.MakeText(this, "Location set OK", ToastLength.Short).Show();
                 }
+                else
+                    Toast.MakeText(this, "Location not available", ToastLength.Long).Show();
             }
             catch (FeatureNotSupportedException)
             {

@@ -109,7 +109,8 @@ namespace TorvaVex
 
     private void updateAndSave()
     {
-      imageBytes = signatureCanvasView.GetImageBytes();
+      if (signatureCanvasView.Visibility == ViewStates.Visible)
+        imageBytes = signatureCanvasView.GetImageBytes();
 
       if (imageBytes != null && imageBytes.Length > 0)
       {

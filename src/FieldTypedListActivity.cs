@@ -145,7 +145,8 @@ namespace TorvaVex
             {
 
                 this.mobileSheetCustomFieldValue.ValueGUID = this.selectedID;
-                this.mobileSheetCustomFieldValue.ValueText = this.lookupItemNames[this.lookupItemIDs.IndexOf(this.selectedID.Value)];
+                if (this.lookupItemIDs.Contains(this.selectedID.Value))
+                    this.mobileSheetCustomFieldValue.ValueText = this.lookupItemNames[this.lookupItemIDs.IndexOf(this.selectedID.Value)];
 
 
                 if (this.subscriberTypedLookupList.ValueType == "Integer")

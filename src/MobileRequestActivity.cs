@@ -177,6 +177,7 @@ namespace TorvaVex
 
             alert.SetPositiveButton("Reject", (senderAlert, args) =>
             {
+                this.buttonReject.Enabled = false;
                 this.bwReject.RunWorkerAsync();
             });
 

@@ -109,7 +109,7 @@ namespace TorvaVex.Database
                 }
                 else
                 {
-                    var savedUser = con.Table<ITables.IUser>().FirstOrDefault();
+                    var savedUser = con.Table<ITables.IUser>().FirstOrDefault(o => o.UserID == icdbUserID);
                     savedUser.Name = name;
                     savedUser.Username = username;
                     savedUser.Pin = pin;

@@ -94,6 +94,7 @@ namespace TorvaVex.Helpers
             {
                 Java.Lang.Process ipProcess = runtime.Exec("/system/bin/ping -c 1 " + Globals.PingAddress);
                 int exitValue = ipProcess.WaitFor();
+                ipProcess.Destroy();
                 return (exitValue == 0);
             }
             catch (Exception)

@@ -51,6 +51,8 @@ namespace Android.Graphics
                 return true;
             }
         }
+
+        public void Recycle() => Pixels.Dispose();
     }
 
     public static class BitmapFactory

@@ -133,5 +133,13 @@ namespace Java.Lang
             process.WaitForExit();
             return process.ExitCode;
         }
+
+        // closes the process's streams and lets it go
+        public void Destroy()
+        {
+            process.StandardOutput.Dispose();
+            process.StandardError.Dispose();
+            process.Dispose();
+        }
     }
 }

@@ -43,11 +43,12 @@ namespace Plugin.Media.Abstractions
 {
     public class StoreCameraMediaOptions { }
 
-    public class MediaFile
+    public class MediaFile : IDisposable
     {
         private readonly string path;
         internal MediaFile(string path) { this.path = path; }
         public Stream GetStream() => File.OpenRead(path);
+        public void Dispose() { }   // it keeps nothing open: each stream it gives is the caller's to close
     }
 
     public interface IMedia

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using SQLite;
 using TorvaVex.Database;
+using TorvaVex.Database.ITables;
 using Xunit;
 using Color = Android.Graphics.Color;
 using DbRoutines = TorvaVex.Database.Routines;
@@ -46,6 +48,12 @@ namespace TorvaVex.Tests
             Assert.Equal(7, user.UserID);
             Assert.NotEmpty(user.SubscriberLogo);
             Assert.True(user.UseRequestToFetchAccount);
+
+            // a user signing in again updates that user's row, not the first one stored
+            Proxy.Routines.AuthenticateUser("ben", "4321");
+            Proxy.Routines.AuthenticateUser("ben", "4321");
+            using (var conn = new SQLiteConnection(Globals.DBPath))
+                Assert.Equal(new[] { "Anna Field", "Ben Droid" }, conn.Table<IUser>().ToList().Select(u => u.Name));
         }
 
         [Fact]
@@ -160,13 +168,15 @@ namespace TorvaVex.Tests
             app.Do("tap Restricted", "menu Save");
             app.Do("tap Contractor", "choose #spinnerFieldTypedList Bolt Electrical", "menu Save");
             app.Do("tap PPE", "tick Boots", "menu Save");
-            Assert.Contains("toast: Valid date required...", app.Do("tap Position", "menu Save"));
+            Assert.Contains("toast: Location not available", app.Do("tap Position", "tap Get Location"));   // no GPS fix yet
+            Assert.Contains("toast: Valid date required...", app.Do("menu Save"));
             app.Do("gps -33.86 151.21", "tap Get Location", "menu Save");
             Assert.Contains("toast: Photo is required...", app.Do("tap Photo", "menu Done"));
             Assert.Contains("image#imageViewSignaturePhoto 64x48", app.Do("camera " + picture, "tap Camera"));
             app.Do("menu Done");
             Assert.Contains("toast: Signature required...", app.Do("tap Signed", "menu Done"));
             string sheet = app.Do("draw #signatureCanvasView 10,10 100,60 200,20", "menu Done");
+            Assert.StartsWith("== Site Inspection ==", app.Do("tap Signed", "menu Done"));   // the stored signature is confirmed as it is
 
             foreach (string shown in new[] { "Anna", "All clear", "12", "21.50", "10 Dec 2026", "10 Dec 2026 08:45", "01 Dec 2026 to 20 Dec 2026",
                                              "12 Dec 2026 22:00 to 13 Dec 2026 04:30", "Yes", "Rain", "Restricted", "Bolt Electrical" })
@@ -182,6 +192,11 @@ namespace TorvaVex.Tests
             Assert.Equal(0xFF, App.Value(id, "Photo").ValueImage[0]);     // a JPEG
             Assert.Equal(0x89, App.Value(id, "Signed").ValueImage[0]);    // a PNG
             Assert.True(DbRoutines.GetMobileSheet(id).Valid);
+
+            // a stored choice the typed list no longer holds is kept when saved
+            using (var conn = new SQLiteConnection(Globals.DBPath))
+                conn.DeleteAll<ISubscriberTypedLookupListItem>();
+            Assert.Contains("text#textViewFieldValue \"Bolt Electrical\"", app.Do("tap Contractor", "menu Save"));
         }
 
         [Fact]

@@ -195,6 +195,11 @@ namespace TorvaVex.Tests
                 Assert.True(Routines.IsOnline());
                 Environment.SetEnvironmentVariable("TORVAVEX_PING_ADDRESS", "no-such-host.invalid");
                 Assert.False(Routines.IsOnline());
+
+                int open = System.IO.Directory.GetFiles("/proc/self/fd").Length;
+                for (int i = 0; i < 10; i++)
+                    Routines.IsOnline();
+                Assert.InRange(System.IO.Directory.GetFiles("/proc/self/fd").Length, 0, open + 5);   // each ping's pipes are closed
             }
             finally
             {

@@ -59,6 +59,7 @@ namespace TorvaVex.Code.Model
             using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
             {
                 bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
+                bitmap.Recycle();
                 return stream.ToArray();
             }
         }
